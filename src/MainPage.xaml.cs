@@ -36,8 +36,8 @@ namespace calc_inflation_a
             YearEnd.ItemsSource = years;
             valYearEnd = maxYear.ToString();
             valYearStart = "2000";
-            typeMoneyEnd = "Euro";
-            typeMoneyStart = "Euro";
+            typeMoneyEnd = "Euros";
+            typeMoneyStart = "Euros";
             moneyType = GestionValeurs.GetConversionUnit();
             MoneyStart.ItemsSource = moneyType;
 
