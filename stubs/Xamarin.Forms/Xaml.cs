@@ -1,6 +1,7 @@
 // Stands in for Xamarin.Forms' XAML loader, which no package registry serves to this machine: it builds a page
 // from the XAML embedded beside its class, as Xamarin.Forms does at run time, for the elements in Elements.cs.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -45,9 +46,9 @@ namespace Xamarin.Forms.Xaml
                     racine.Noms.Add(attribut.Value, element);
                     continue;
                 }
-                var nom = attribut.Name.LocalName;
-                var evenement = attribut.Name.Namespace == XNamespace.None ? element.GetType().GetEvent(nom) : null;
-                var propriete = attribut.Name.Namespace == XNamespace.None ? element.GetType().GetProperty(nom) : null;
+                var nom = attribut.Name.Namespace == XNamespace.None ? attribut.Name.LocalName : null;
+                var evenement = nom == null ? null : element.GetType().GetEvent(nom);
+                var propriete = nom == null ? null : element.GetType().GetProperty(nom);
                 if (evenement != null)
                 {
                     var methode = racine.GetType().GetMethod(attribut.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -71,7 +72,7 @@ namespace Xamarin.Forms.Xaml
                 Remplir(enfant, enfantXml, racine);
                 var children = element.GetType().GetProperty("Children");
                 var content = element.GetType().GetProperty("Content");
-                if (children != null) ((System.Collections.Generic.IList<View>)children.GetValue(element)).Add(enfant);
+                if (children != null) ((IList<View>)children.GetValue(element)).Add(enfant);
                 else if (content != null && content.GetValue(element) == null) content.SetValue(element, enfant);
                 else throw new InvalidOperationException($"{xml.Name.LocalName} ne peut pas contenir {enfantXml.Name.LocalName}");
             }
