@@ -2,7 +2,7 @@ namespace calc_inflation_a.Model
 {
     class ConversionValeur
     {
-        private static decimal _TauxEuro = (decimal)6.55957;
+        private static decimal _TauxEuro = 6.55957m;
         public static decimal NouveauFrancToEuro(decimal valeur)
         {
             return valeur / _TauxEuro;
