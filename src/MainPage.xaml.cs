@@ -78,8 +78,8 @@ namespace calc_inflation_a
             }
 
 
-            decimal xStart = valeursInsee[valYearStart];
-            decimal xEnd = valeursInsee[valYearEnd];
+            decimal tauxStart = valeursInsee[valYearStart];
+            decimal tauxEnd = valeursInsee[valYearEnd];
 
             switch (typeMoneyStart)
             {
@@ -87,13 +87,13 @@ namespace calc_inflation_a
                     switch (typeMoneyEnd)
                     {
                         case "Euros":
-                            result = Math.Round(Calcul.CalculPrix(valToParse, xStart, xEnd), 2).ToString();
+                            result = Math.Round(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd), 2).ToString();
                             break;
                         case "Francs":
-                            result = Math.Round(ConversionValeur.EuroToNouveauFranc(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.EuroToNouveauFranc(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                         case "Anciens Francs":
-                            result = Math.Round(ConversionValeur.EuroToAncienFranc(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.EuroToAncienFranc(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                     }
                     break;
@@ -101,13 +101,13 @@ namespace calc_inflation_a
                     switch (typeMoneyEnd)
                     {
                         case "Euros":
-                            result = Math.Round(ConversionValeur.NouveauFrancToEuro(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.NouveauFrancToEuro(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                         case "Francs":
-                            result = Math.Round(Calcul.CalculPrix(valToParse, xStart, xEnd),2).ToString();
+                            result = Math.Round(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd),2).ToString();
                             break;
                         case "Anciens Francs":
-                            result = Math.Round(ConversionValeur.NouveauFrancToAncienFranc(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.NouveauFrancToAncienFranc(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                     }
                     break;
@@ -115,13 +115,13 @@ namespace calc_inflation_a
                     switch (typeMoneyEnd)
                     {
                         case "Euros":
-                            result = Math.Round(ConversionValeur.AncienFrancToEuro(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.AncienFrancToEuro(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                         case "Francs":
-                            result = Math.Round(ConversionValeur.AncienFrancToNouveauFranc(Calcul.CalculPrix(valToParse, xStart, xEnd)), 2).ToString();
+                            result = Math.Round(ConversionValeur.AncienFrancToNouveauFranc(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd)), 2).ToString();
                             break;
                         case "Anciens Francs":
-                            result = Math.Round(Calcul.CalculPrix(valToParse, xStart, xEnd), 2).ToString();
+                            result = Math.Round(Calcul.CalculPrix(valToParse, tauxStart, tauxEnd), 2).ToString();
                             break;
                     }
                     break;
